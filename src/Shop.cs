@@ -175,6 +175,11 @@ public class Shop : MonoBehaviour, IGSSInAppPurchases {
 	public void PurchaseCanceled(string sku){
 		
 	}
+
+	// the event outlives this shop, so a shop of an earlier visit must not reward the user again
+	void OnDestroy () {
+		ConsoliAds.onRewardedVideoAdShownEvent -= rewardUser;
+	}
 	
 	// Update is called once per frame
 	void Update () {

@@ -92,6 +92,10 @@ public class UnlockStoves : MonoBehaviour
 
     public void doUnLockStove(int stoveNumber)   //This method will call if user has purchased the stove and stove should be unlock.
     {
+        int coinsAfterPurchase = PlayerPrefs.GetInt(ConstantScript.k_Total_Coins) - pricesOfStoves[stoveNumber];
+        ConstantScript.CollectionOfCoins(coinsAfterPurchase);
+        upDateCoins(coinsAfterPurchase);
+        PlayerPrefs.SetInt("unlockStove" + stoveNumber, 1);
         // GameManager is given the dialogue index plus one, so dialogue 0 unlocks stove 1.
         gameManager.doUnlockStoves(stoveNumber + 1);
     }
