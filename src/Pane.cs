@@ -446,6 +446,8 @@ public class Pane : MonoBehaviour
 				 * sauce deduction
 				 * **/
 				stoveManager.deductCoins (this.gameObject);
+				// The charged order code is cleared, as a pour clears it, so the pan's next item isn't charged again.
+				transform.GetChild (2).GetComponent<SaucePropertiesForStove> ().name = string.Empty;
 				canDropSauce = false;
 				// A sauce number of 5 means no sauce is pending, and showSauceOrder treats it the
 				// same way.
