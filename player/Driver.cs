@@ -10,7 +10,8 @@ using UnityEngine.UI;
 /// <summary>
 /// The host's part: starts the program on "Main Menu" and turns commands into what a person does:
 /// click PATH, tap PATH, drag PATH TARGET, wait SECONDS, key escape, show [PATH]. PATH is the
-/// object's names from the scene root joined by '/'. The tests drive the game through it too.
+/// object's names from the scene root joined by '/'. A click, tap or key press takes one frame.
+/// The tests drive the game through it too.
 /// </summary>
 public class Driver
 {
@@ -95,15 +96,20 @@ public class Driver
         if (found != null && (button == null || !button.enabled))
             Console.WriteLine(path + " is not a button that can be pressed");
         else if (button != null)
+        {
             Act(button.onClick.Invoke);
+            Engine.Step();
+        }
     }
 
     public void Tap(string path)
     {
         GameObject found = Shown(path);
-        if (found != null)
-            foreach (IPointerDownHandler handler in found.GetComponents<IPointerDownHandler>())
-                Act(() => handler.OnPointerDown(new PointerEventData()));
+        if (found == null)
+            return;
+        foreach (IPointerDownHandler handler in found.GetComponents<IPointerDownHandler>())
+            Act(() => handler.OnPointerDown(new PointerEventData()));
+        Engine.Step();
     }
 
     /// <summary>Pointer enter, begin drag, drag onto TARGET's position, one frame, end drag.</summary>
