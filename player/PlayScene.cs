@@ -429,7 +429,7 @@ static class PlayScene
         return plateObject;
     }
 
-    // order: three slots, each an icon image, a name text and a picture image
+    // order: three slots, each an icon image and a name text (shown as text) or a picture image
     static GameObject Order(int number, float x, OrderManager orderManager)
     {
         GameObject orderObject = Tagged(Make("Order " + (number + 1), orderManager.gameObject, x, 660, false), number);
@@ -446,8 +446,8 @@ static class PlayScene
             GameObject slotObject = Make("Item " + (slot + 1), orderObject, slotX, 660);
             order.orderItems[slot] = new OrderItems();
             order.orderItems[slot].imageAnimation = slotObject.AddComponent<Animator>();
-            Picture(Make("Icon", slotObject, slotX, 670), null);
-            Label(Make("Name", slotObject, slotX, 650), "");
+            Picture(Make("Icon", slotObject, slotX, 670, false), null);
+            Label(Make("Name", slotObject, slotX, 650, false), "");
             Picture(Make("Picture", slotObject, slotX, 660, false), null);
         }
         return orderObject;
