@@ -46,7 +46,8 @@ public abstract class KitchenTest : GameTest
                 Engine.Step();
             Assert.True(order.orderIsActive);
             game.doAutoCompleteOrder(plate);
-            Do("wait 0.1");
+            for (int frames = 0; frames < 1000 && order.orderIsActive; frames++)
+                Engine.Step();
         }
     }
 
