@@ -175,7 +175,9 @@ public class Driver
             screen.Append(" \"").Append(text.text).Append('"');
         Image image = shown.GetComponent<Image>();
         if (image != null && image.enabled && image.sprite != null)
-            screen.Append(" [").Append(image.sprite.name).Append(image.fillAmount < 1 ? " " + Math.Round(image.fillAmount * 100) + "%" : "").Append(']');
+            screen.Append(" [").Append(image.sprite.name)
+                .Append(image.fillAmount < 1 ? " " + Math.Round(image.fillAmount * 100) + "% full" : "")
+                .Append(image.color.a < 1 ? " " + Math.Round(image.color.a * 100) + "% opaque" : "").Append(']');
         screen.AppendLine();
         for (int i = 0; i < shown.transform.childCount; i++)
             if (shown.transform.GetChild(i).gameObject.activeInHierarchy)
