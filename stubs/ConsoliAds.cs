@@ -7,7 +7,7 @@ public class ConsoliAds
 {
     public static ConsoliAds Instance = new ConsoliAds();
 
-    public static event Action onRewardedVideoAdShownEvent = null;
+    public static event Action onRewardedVideoAdShownEvent;
 
     public void LogScreen(string screenName)
     {
@@ -24,7 +24,7 @@ public class ConsoliAds
 public static class ConsoliGSSUtills
 {
     const int rewardedVideoPlacement = 4;
-    static bool adsRemoved = false;
+    static bool adsRemoved;
 
     public static void showAd(int placement)
     {

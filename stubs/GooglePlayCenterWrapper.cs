@@ -16,12 +16,13 @@ public static class GooglePlayCenterWrapper
     public const string achievement_7 = "achievement_7";
     public const string achievement_8 = "achievement_8";
 
-    static bool signedIn = false;
+    static bool signedIn;
     static Dictionary<string, int> bestScores = new Dictionary<string, int>();
     static List<string> achievements = new List<string>();
 
-    public static event Action onSignInSucceededEvent = null;
-    public static event Action onSignInFailedEvent = null;
+    public static event Action onSignInSucceededEvent;
+    /// <summary>The local sign-in never fails, so no handler is kept.</summary>
+    public static event Action onSignInFailedEvent { add { } remove { } }
 
     public static void beginSignIn()
     {

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Object (with Unity's "fake null"), GameObject, the component base
 // classes and Transform. Only the members that the scripts and the player call.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -159,7 +158,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        [NonSerialized] internal bool started;
+        // lifecycle state, not copied by Instantiate
+        internal bool started;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
