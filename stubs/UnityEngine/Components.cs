@@ -38,7 +38,6 @@ namespace UnityEngine
     public class AnimationState
     {
         public string name;
-        public float length;
     }
 
     /// <summary>
@@ -55,8 +54,6 @@ namespace UnityEngine
 
         public AnimationClip clip;
 
-        public bool isPlaying { get { return !(playing is null); } }
-
         public void AddClip(AnimationClip clip, string newName)
         {
             clips[newName] = clip;
@@ -71,7 +68,6 @@ namespace UnityEngine
                     return null;
                 AnimationState state = new AnimationState();
                 state.name = name;
-                state.length = found.length;
                 return state;
             }
         }
@@ -133,11 +129,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value)
         {
             bools[name] = value;
-        }
-
-        public bool GetBool(string name)
-        {
-            return bools.TryGetValue(name, out bool value) && value;
         }
     }
 

@@ -39,13 +39,10 @@ namespace UnityEngine
 
         public static float timeScale = 1;
         public static float deltaTime;
-
-        public static float time { get { return (float)now; } }
     }
 
     public enum KeyCode
     {
-        None = 0,
         Escape = 27
     }
 
@@ -83,21 +80,16 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>Reads Resources/NAME.json or NAME.txt beside the program as a TextAsset.</summary>
+        /// <summary>Reads Resources/NAME.json beside the program as a TextAsset; null if there is none.</summary>
         public static Object Load(string path, Type systemTypeInstance)
         {
-            foreach (string extension in new[] { ".json", ".txt" })
-            {
-                string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + extension);
-                if (systemTypeInstance == typeof(TextAsset) && File.Exists(file))
-                {
-                    TextAsset asset = new TextAsset();
-                    asset.name = path;
-                    asset.text = File.ReadAllText(file);
-                    return asset;
-                }
-            }
-            return null;
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+            if (systemTypeInstance != typeof(TextAsset) || !File.Exists(file))
+                return null;
+            TextAsset asset = new TextAsset();
+            asset.name = path;
+            asset.text = File.ReadAllText(file);
+            return asset;
         }
     }
 
