@@ -30,13 +30,7 @@ static class SceneKit
 
     public static Sprite Art(string name)
     {
-        if (!sprites.TryGetValue(name, out Sprite sprite))
-        {
-            sprite = new Sprite();
-            sprite.name = name;
-            sprites[name] = sprite;
-        }
-        return sprite;
+        return Named(sprites, name);
     }
 
     public static Sprite[] Arts(params string[] names)
@@ -46,13 +40,19 @@ static class SceneKit
 
     public static AudioClip Sound(string name)
     {
-        if (!sounds.TryGetValue(name, out AudioClip clip))
+        return Named(sounds, name);
+    }
+
+    /// <summary>One blank placeholder asset for each name.</summary>
+    static T Named<T>(Dictionary<string, T> made, string name) where T : Object, new()
+    {
+        if (!made.TryGetValue(name, out T asset))
         {
-            clip = new AudioClip();
-            clip.name = name;
-            sounds[name] = clip;
+            asset = new T();
+            asset.name = name;
+            made[name] = asset;
         }
-        return clip;
+        return asset;
     }
 
     public static Image Picture(GameObject gameObject, string sprite, bool enabled = true)
