@@ -6,7 +6,7 @@ using UnityEngine;
 public class OrderManager : MonoBehaviour {
 
 	public GameObject[] orders;
-	public GameObject[] orderData;
+	public GameObject[] orderData = new GameObject[0];
 	public GameManager gameManager;
 
 	// Use this for initialization
