@@ -18,6 +18,7 @@ public class Fire : MonoBehaviour {
 
     public void enableFireImageStove() {
         gameObject.transform.GetComponent<Image>().enabled = true;
+        gameObject.transform.GetChild(0).GetComponent<Image>().enabled = true;
     }
 
     public void changeFlameImageStove(Sprite image) {
