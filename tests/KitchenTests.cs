@@ -28,7 +28,13 @@ public class KitchenTests : KitchenTest
     [Fact]
     public void ChoosingACategoryPlaysTheRevealOfNewlyUnlockedItems()
     {
-        StartWithOrder();
+        StartKitchen();
+        Do("click Categories/Vegetables");
+        Assert.True(Shown("Table Items/Vegetables/Holder 1/Tomato"));
+        Do("click \"Categories/Sea Food\"");
+        Assert.True(Shown("Table Items/Sea Food/Holder 1/Fish"));
+        Assert.Empty(Engine.errors);
+        Do("wait 1.5");
         Assert.False(Get<TableItems>(steak).isUnlocked);
         Do("click Categories/Vegetables");
         Assert.True(Shown("Table Items/Vegetables/Holder 1/Tomato"));
@@ -54,6 +60,8 @@ public class KitchenTests : KitchenTest
         Image fire = Get<Image>("Stoves/Stove 1/Fire");
         Assert.True(fire.enabled);
         Assert.Equal("flame 1", fire.sprite.name);
+        Image overlay = Get<Image>("Stoves/Stove 1/Fire/Flame Overlay");
+        Assert.True(overlay.enabled);
         float alpha = fire.color.a;
         Do("wait 0.2");
         Assert.NotEqual(alpha, fire.color.a);
@@ -62,11 +70,13 @@ public class KitchenTests : KitchenTest
         Do("tap " + controls, "wait 0.3");
         Assert.True(Shown("Stoves/Stove 1/Controls/High"));
         Assert.Contains(fire.sprite.name, new[] { "flame 3", "flame 4" });
+        Assert.Equal("flame 4", overlay.sprite.name);
         Assert.Equal(ConstantScript.k_Cooking_Time_High, Get<StoveControls>("Stoves/Stove 1/Controls").cookingTime);
 
         Do("tap " + controls, "wait 0.3");
         Assert.True(Shown("Stoves/Stove 1/Controls/Off"));
         Assert.False(fire.enabled);
+        Assert.False(overlay.enabled);
         Assert.False(Get<StoveControls>("Stoves/Stove 1/Controls").isStoveOn);
         Do("tap " + controls, "wait 0.3");
         Assert.True(Shown("Stoves/Stove 1/Controls/Low"));
