@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -149,9 +150,12 @@ public class MainMenuTests : GameTest
     {
         Shop shopScript = Get<Shop>("Menu/Shop");
         OpenShop();
-        shopScript.PurchaseSuccessful("com.melrovik.kitchencookingmadness.unlockall");
-        shopScript.PurchaseSuccessful("com.melrovik.kitchencookingmadness.removeads");
-        shopScript.PurchaseSuccessful("com.melrovik.kitchencookingmadness.offer1");
+        Printed();
+        Do("click \"Shop Dialogue/Remove Ads\"", "click \"Shop Dialogue/Unlock Everything\"", "click \"Shop Dialogue/Order Images\"");
+        MatchCollection asked = Regex.Matches(Printed(), "Purchase of (\\S+) not paid");
+        Assert.Equal(3, asked.Count);
+        foreach (Match sku in asked)
+            shopScript.PurchaseSuccessful(sku.Groups[1].Value);
         Assert.Equal(1, PlayerPrefs.GetInt(ConstantScript.k_Trash_Upgraded2, 0));
         Assert.Equal(1, PlayerPrefs.GetInt(ConstantScript.k_Upgrade2Plate, 0));
         Assert.True(ConsoliGSSUtills.areAdsRemoved());
