@@ -291,9 +291,9 @@ public class GameManager : MonoBehaviour {
             timeForNextOrder--;
             nextOrderTime.RestartTime(timeForNextOrder);
 		}
-		//after reaching the limit of 30 sec, make it harder after every 3 orders
+		//after reaching the limit of 30 sec, make it harder after every 3 orders, down to 2 sec (the least that still counts a second)
 		else
-		if (numberOfOrdersCompleted % 3 == 0  && timeForNextOrder <=30) 
+		if (numberOfOrdersCompleted % 3 == 0  && timeForNextOrder <=30 && timeForNextOrder > 2) 
 		{
            
 			timeForNextOrder--;

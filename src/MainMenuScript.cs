@@ -139,6 +139,9 @@ public class MainMenuScript : MonoBehaviour {
 
 		shop.isSoundOn = false;
 		settings.isSoundOn = false;
+		isSoundOn = false;
+		trashUpgradeScript.isSoundOn = false;
+		plateUpgradeScript.isSoundOn = false;
     }
 
     public void playSound()
@@ -147,9 +150,17 @@ public class MainMenuScript : MonoBehaviour {
 
 		shop.isSoundOn = true;
 		settings.isSoundOn = true;
+		isSoundOn = true;
+		trashUpgradeScript.isSoundOn = true;
+		plateUpgradeScript.isSoundOn = true;
 
        
     }
+	// the sign-in events outlive this menu, so a menu of an earlier visit must not stay subscribed
+	void OnDestroy () {
+		GooglePlayCenterWrapper.onSignInFailedEvent -= GoogleGameCenterSignInFailed;
+		GooglePlayCenterWrapper.onSignInSucceededEvent -= GoogleGameCenterSignInSucceded;
+	}
 	// Update is called once per frame
 	void Update () {
 		// Escape is the Android back button: it shows an ad unless ads were removed, and quits

@@ -172,9 +172,9 @@ public class Pane : MonoBehaviour
 			}
 			
 			/***
-			 * check wheather stove is on or not
+			 * check wheather stove is on or not; a cooked item's timer is not run again
 			 * **/
-			if (transform.parent.transform.GetChild (1).GetComponent<StoveControls> ().isStoveOn) {
+			if (transform.parent.transform.GetChild (1).GetComponent<StoveControls> ().isStoveOn && cloneObjectOfItem.GetComponent<TableItems> ().isCook == false) {
 				
 				/***
 				 * start timer of stove 

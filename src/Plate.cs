@@ -61,6 +61,10 @@ public class Plate : MonoBehaviour {
 		for (int i = 0; i < numberOfItemsActive; i++) {
 			platePlacedItem[i].itemPlacedName=data[i].transform.GetChild(0).GetComponent<TableItems>().name;
 		}
+		// Slots this order doesn't use are blanked, so a name left from an earlier order can't match.
+		for (int i = numberOfItemsActive; i < platePlacedItem.Length; i++) {
+			platePlacedItem[i].itemPlacedName=" ";
+		}
 		itemCount = 0;
 	}
 
@@ -256,8 +260,8 @@ public class Plate : MonoBehaviour {
 	//the method will be called to empty the plate if customer gets angry
 	public void doEmptyPlateP()
 	{
-		// Only the flags and the count are reset. Slot names stay, so unserved slots can still
-		// match.
+		// Only the flags and the count are reset. Slot names stay until giveNamesToPlatesObject
+		// writes the next order's.
 		for(int i=0;i<3;i++)
 		{
 			platePlacedItem[i].isFilled=false;

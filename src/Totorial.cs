@@ -101,8 +101,8 @@ public class Totorial : MonoBehaviour {
 		// Closes the pane-to-plate step, ending that loop, so two loops don't tween the hand at
 		// once.
 		PlayerPrefs.SetInt (ConstantScript.k_pane_Item_Move_To_Plate, 1);
-		moveItemFromPaneToTrash ();
 		stoveNumberForTotorial = stoveNumber;
+		moveItemFromPaneToTrash ();
 	}
 	public void moveItemFromPaneToTrash(){
 		if (PlayerPrefs.GetInt (ConstantScript.k_move_To_Trash, 0) == 0) {
@@ -255,9 +255,9 @@ public class Totorial : MonoBehaviour {
 
 	public void startTotorialForSauce(int paneNumber,int sauceNumber){
 		hand.SetActive (true);
-		startTotorialForSauceMotion ();
 		stoveNumberForTotorial = paneNumber;
 		saucePositionForTotorial = sauceNumber; 
+		startTotorialForSauceMotion ();
 	}
 	public void startTotorialForSauceMotion(){
 		if (PlayerPrefs.GetInt (ConstantScript.k_tap_On_Sauce_For_Pour, 0) == 0) {

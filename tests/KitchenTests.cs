@@ -106,7 +106,9 @@ public class KitchenTests : KitchenTest
         Assert.True(Get<TableItems>(item).isCook);
         Assert.Equal("Steak cooked", Sprite(item));
         Assert.Equal("Cooked", TextOf("Stove Text"));
-        Do("wait 14.8");
+        Do("tap \"Stoves/Stove 1/Controls\"", "wait 0.3");
+        Assert.False(Shown("Stoves/Stove 1/Pane/Item Position/Smoke"));
+        Do("wait 14.48");
         Assert.Equal("Cooked", TextOf("Stove Text"));
         Do("wait 0.4");
         Assert.Equal("Burned", TextOf("Stove Text"));

@@ -41,6 +41,10 @@ public class ProgressTests : KitchenTest
         Assert.Equal(29, game.timeForNextOrder);
         CompleteOrders(1);
         Assert.Equal(28, game.timeForNextOrder);
+        CompleteOrders(2);
+        game.timeForNextOrder = 2;
+        CompleteOrders(1);
+        Assert.Equal(2, game.timeForNextOrder);
     }
 
     [Fact]

@@ -78,6 +78,18 @@ public class ServeTests : KitchenTest
         Do("drag \"Table Items/Vegetables/Holder 1/Tomato\" \"Plates/Plate 1\"", "wait 0.4");
         Assert.Equal(1, plate.itemCount);
         Assert.True(Get<Order>("Orders/Order 1").orderIsActive);
+
+        // an unserved order leaves no name in a slot that the next, shorter order doesn't use
+        for (int tries = 0; tries < 20 && plate.platePlacedItem[1].itemPlacedName == " "; tries++)
+        {
+            CompleteOrders(1);
+            Do("wait 6");
+        }
+        game.orderCounter = 0;
+        CompleteOrders(1);
+        Do("wait 6");
+        Assert.Equal(1, plate.numberOfItemsActive);
+        Assert.Equal(" ", plate.platePlacedItem[1].itemPlacedName);
     }
 
     [Fact]
