@@ -291,7 +291,7 @@ public class GameManager : MonoBehaviour {
             timeForNextOrder--;
             nextOrderTime.RestartTime(timeForNextOrder);
 		}
-		//after reaching the limit of 30 sec, make it harder after every 3 orders, down to 2 sec (the least that still counts a second)
+		//after reaching the limit of 30 sec, make it harder after every 3 orders, down to 2 sec
 		else
 		if (numberOfOrdersCompleted % 3 == 0  && timeForNextOrder <=30 && timeForNextOrder > 2) 
 		{
