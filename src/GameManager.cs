@@ -537,10 +537,7 @@ public class GameManager : MonoBehaviour {
 	public int getScore()
 	{
 		
-		int score=scoreManagment.getScore ();
-
-
-		return score;
+		return scoreManagment.getScore ();
 	}
 	//to make image free from blinking on canvas when particle go over the image
 	public void setCullingMaskOutOfParticles()

@@ -88,7 +88,7 @@ public class ItemDrag : MonoBehaviour, IDragHandler, IEventSystemHandler, IBegin
 		// counter.
 		if (isMovable&&gameObject.transform.childCount==0) {
 
-			clone = (GameObject)Instantiate (transform.gameObject, transform.position, Quaternion.identity);
+			clone = Instantiate (transform.gameObject, transform.position, Quaternion.identity);
 		
 			clone.name = transform.name;
 			// The clone's own ItemDrag must point at itself so its later drag and drop events move
@@ -112,7 +112,7 @@ public class ItemDrag : MonoBehaviour, IDragHandler, IEventSystemHandler, IBegin
 	
 
 
-				cloneChild = (GameObject)Instantiate (cloneChildObject, transform.position, Quaternion.identity);
+				cloneChild = Instantiate (cloneChildObject, transform.position, Quaternion.identity);
 				cloneChild.transform.SetParent (clone.transform);
 				cloneChild.transform.localScale = new Vector3 (1f, 1f, 1f);
 

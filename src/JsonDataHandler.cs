@@ -10,7 +10,7 @@ public class JsonDataHandler : MonoBehaviour {
 		// Resources.Load returns null if "AllData" is missing, and assets.text then throws.
 		// orderData stays null until this Start runs.
 		TextAsset assets=(TextAsset)Resources.Load("AllData",typeof(TextAsset));
-        readerJsonData = assets.text.ToString();
+        readerJsonData = assets.text;
         orderData = JsonMapper.ToObject(readerJsonData);
     }
     // Use this for initialization

@@ -116,7 +116,7 @@ public class Pane : MonoBehaviour
 		/***
 		 * setting position of changedText.
 		 * **/
-		textAnimCloneObject = Instantiate (transform.GetChild (0).transform.GetChild (0).gameObject, transform.GetChild (0).transform.GetChild (0).gameObject.transform.position, Quaternion.identity) as GameObject;
+		textAnimCloneObject = Instantiate (transform.GetChild (0).transform.GetChild (0).gameObject, transform.GetChild (0).transform.GetChild (0).gameObject.transform.position, Quaternion.identity);
 		// The text clone is parented three levels above the pane, so it is not a child of the pane
 		// or stove.
 		textAnimCloneObject.transform.SetParent (transform.parent.transform.parent.transform.parent);
@@ -587,7 +587,7 @@ public class Pane : MonoBehaviour
 	public void generateSomke ()
 	{
 		
-		cloneObjectOfSmoke = Instantiate (transform.GetChild (0).transform.GetChild (1).gameObject, transform.GetChild (0).transform.GetChild (1).gameObject.transform.position, Quaternion.identity) as GameObject;
+		cloneObjectOfSmoke = Instantiate (transform.GetChild (0).transform.GetChild (1).gameObject, transform.GetChild (0).transform.GetChild (1).gameObject.transform.position, Quaternion.identity);
 		// The smoke clone is stretched ten times wide and parented to the item, so it moves and is
 		// destroyed with it.
 		cloneObjectOfSmoke.transform.localScale = new Vector3 (10f, 1f, 1f);
@@ -782,7 +782,7 @@ public class Pane : MonoBehaviour
 	{
 		transform.GetChild (3).gameObject.SetActive (true);
 		
-		cloneObjectOfDrop = Instantiate (transform.GetChild (3).gameObject, transform.GetChild (3).transform.position, Quaternion.identity) as GameObject;
+		cloneObjectOfDrop = Instantiate (transform.GetChild (3).gameObject, transform.GetChild (3).transform.position, Quaternion.identity);
 		
 		cloneObjectOfDrop.transform.localScale = new Vector3 (1f, 1f, 1f);
 		cloneObjectOfDrop.GetComponent<Image> ().SetNativeSize ();

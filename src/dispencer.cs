@@ -80,7 +80,7 @@ public class Dispencer : MonoBehaviour {
 		{
 			// With time 3 the bar shows 0, 1/3, 2/3 and 1, one step a second. time is expected to
 			// be whole seconds, because the loop only ends when it reaches exactly 0.
-			float ratioTofillGlass = (float)0;
+			float ratioTofillGlass = 0f;
 			float ratio2TofillGlass = 1 / time;
 			
 			while (true) {

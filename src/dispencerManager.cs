@@ -27,7 +27,7 @@ public class DispencerManager : MonoBehaviour {
 		// The flag and the bar are reset first, so the new pour loop runs and the bar starts from
 		// empty.
 		dispencers[referenceOfGlass].GetComponent<Dispencer>().isGlassFilled=false;
-		dispencers[referenceOfGlass].transform.GetChild (1).GetComponent<Image> ().fillAmount = (float)0.0f;
+		dispencers[referenceOfGlass].transform.GetChild (1).GetComponent<Image> ().fillAmount = 0.0f;
 		dispencers[referenceOfGlass].GetComponent<Dispencer>().fillingColdDrink(glasses[referenceOfGlass]);
 	}
 	// the method will be called once the drink has been completely filled
