@@ -7,7 +7,7 @@ using UnityEngine.Events;
 
 public class StoveControls : MonoBehaviour, IPointerDownHandler {
 
-	public int cookingTime = 1000000;
+	public int cookingTime = ConstantScript.k_Cooking_Time_Off;
 	public int stoveState;
 	public bool isStoveOn = false;
 	public bool[] isImageSet;
