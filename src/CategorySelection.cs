@@ -22,8 +22,8 @@ public class CategorySelection : MonoBehaviour {
 	void Start () {
         // Defaults to 1 (on) when the preference was never saved. Any stored value other than 1
         // turns sound off.
-        int ab = PlayerPrefs.GetInt(ConstantScript.k_Sound_Setting, 1);
-        if (ab == 1) {
+        int isSoundEnabled = PlayerPrefs.GetInt(ConstantScript.k_Sound_Setting, 1);
+        if (isSoundEnabled == 1) {
             isSoundOn = true;
         }
         else {

@@ -66,8 +66,8 @@ public class GameManager : MonoBehaviour {
 
 		// A missing setting reads as 1, so music and sound start on for a fresh install; any value
 		// other than 1 counts as off.
-		int checkmUSIC=PlayerPrefs.GetInt (ConstantScript.k_Music_Setting,1);
-		if (checkmUSIC == 1) 
+		int checkMusic=PlayerPrefs.GetInt (ConstantScript.k_Music_Setting,1);
+		if (checkMusic == 1) 
 		{
 			isMusicOn = true;
 
@@ -140,11 +140,11 @@ public class GameManager : MonoBehaviour {
 
 
 
-		int unLockITemOrderArraySize=orderGenerateAlgorithm.getValueOfItemUnlockOrdersArray ();
+		int ordersToUnlockNextItem=orderGenerateAlgorithm.getValueOfItemUnlockOrdersArray ();
 
-		// Once as many orders are counted as the unlock array holds, every further order calls
-		// unLockItems again.
-		if (orderCounter >= unLockITemOrderArraySize) {
+		// Once the order count reaches the count at which the next item unlocks, that item is
+		// unlocked.
+		if (orderCounter >= ordersToUnlockNextItem) {
 			orderGenerateAlgorithm.unLockItems ();
 		}
 

@@ -295,12 +295,12 @@ public class Pane : MonoBehaviour
 	public void playFlipAnimation ()
 	{
 
-		int animationImageNUmber = cloneObjectOfItem.GetComponent<TableItems> ().animationImages.Length;
+		int animationImageNumber = cloneObjectOfItem.GetComponent<TableItems> ().animationImages.Length;
 		
 		// Frames are shown one per call, and each call schedules the next one after 0.1 s. The
 		// switch handles at most five frames, so a longer animationImages array would stop at
 		// frame five and never finish the flip.
-		if (animImageCounter < animationImageNUmber) {
+		if (animImageCounter < animationImageNumber) {
 
 			switch (animImageCounter) {
 
@@ -347,7 +347,7 @@ public class Pane : MonoBehaviour
 			}
 		}
 		
-		if (animImageCounter == animationImageNUmber) {
+		if (animImageCounter == animationImageNumber) {
 			isFlipAnimationPlayed = true;
 			// The counter is parked at 100, out of range of both the switch and the equality
 			// check. Any later call to playFlipAnimation then does nothing and cannot start a
@@ -750,7 +750,7 @@ public class Pane : MonoBehaviour
 		float time = remainedTime;
 		// Alpha drops by 255 divided by the remaining time each second. For example, 5 seconds
 		// left gives alpha 1.0, 0.8, 0.6, 0.4 and 0.2, one value per tick.
-		float decreasRation = (decreaseRatio / time);
+		float decreaseStep = (decreaseRatio / time);
 		Color imageColor = cloneObjectOfDrop.GetComponent<Image> ().color;
 		while (true) {
 			float fadOutRatio = (decreaseRatio / 255f);
@@ -764,7 +764,7 @@ public class Pane : MonoBehaviour
 			// time is decremented before the yield and checked after it. The loop therefore runs
 			// exactly remainedTime ticks when that value is positive.
 			time--;
-			decreaseRatio = decreaseRatio - decreasRation;
+			decreaseRatio = decreaseRatio - decreaseStep;
 			yield return new WaitForSeconds (1f);
 			
 			if (time == 0) {

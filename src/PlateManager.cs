@@ -72,9 +72,9 @@ public class PlateManager : MonoBehaviour {
 	{
 	   gameManager.orderHasBeenCompletedGM(plateObj);
 	}
-	public void PlaceItemOnOriginalPlacePM(GameObject notMatchedITem)
+	public void PlaceItemOnOriginalPlacePM(GameObject notMatchedItem)
 	{
-		gameManager.PlaceItemOnOriginalPlaceGM (notMatchedITem);
+		gameManager.PlaceItemOnOriginalPlaceGM (notMatchedItem);
 	}
 	public void doChangesOnStovePM(GameObject referenceOfStoveItem)
 	{

@@ -13,8 +13,8 @@ public class StoveShopDialogueOnTap : MonoBehaviour, IPointerDownHandler
     {
         // The sound setting defaults to 1 (on) when never saved, and any other value means off. It
         // is read only in Start.
-        int musicValueFromPlayerPrefs = PlayerPrefs.GetInt(ConstantScript.k_Sound_Setting, 1);
-        if (musicValueFromPlayerPrefs == 1)
+        int soundValueFromPlayerPrefs = PlayerPrefs.GetInt(ConstantScript.k_Sound_Setting, 1);
+        if (soundValueFromPlayerPrefs == 1)
         {
             isSoundOn = true;
         }

@@ -20,8 +20,8 @@ public class TableManager : MonoBehaviour {
         filledGlass.GetComponent<ItemDrag>().PickItemFromDispencerID(filledGlass);
     }
 
-    public void PlaceItemOnOriginalPlaceTM(GameObject notMatchedITem) {
-        notMatchedITem.GetComponent<ItemDrag>().PlaceItemOnOriginalPlace(notMatchedITem);
+    public void PlaceItemOnOriginalPlaceTM(GameObject notMatchedItem) {
+        notMatchedItem.GetComponent<ItemDrag>().PlaceItemOnOriginalPlace(notMatchedItem);
     }
     public void itemHasBeenDropedTM(GameObject dropedItem) {
         // Only drop notifications go to the game manager; every other call goes to the item

@@ -43,9 +43,9 @@ public class Trash : MonoBehaviour
 
         
         // Sound defaults to on when the setting was never saved.
-        int temp1 = PlayerPrefs.GetInt(ConstantScript.k_Sound_Setting, 1);
+        int isSoundEnabled = PlayerPrefs.GetInt(ConstantScript.k_Sound_Setting, 1);
 
-        if (temp1 == 1)
+        if (isSoundEnabled == 1)
         {
 
             isSoundOn = true;
@@ -66,17 +66,17 @@ public class Trash : MonoBehaviour
     /// </summary>
     public void upgradeTrashes()
     {
-        int temp = PlayerPrefs.GetInt(ConstantScript.k_Trash_Upgraded1, 0);
-        int temp2 = PlayerPrefs.GetInt(ConstantScript.k_Trash_Upgraded2, 0);
+        int firstUpgradeComplete = PlayerPrefs.GetInt(ConstantScript.k_Trash_Upgraded1, 0);
+        int secondUpgradeComplete = PlayerPrefs.GetInt(ConstantScript.k_Trash_Upgraded2, 0);
 
-        if (temp2 == 1)
+        if (secondUpgradeComplete == 1)
         {
             ConstantScript.k_Trash_Deduct_Coins = 5;
             isUpgraded2 = true;
             isUpgraded1 = false;
             gameObject.transform.GetComponent<Image>().sprite = trashCloseNew2;
         }
-        else if (temp == 1)
+        else if (firstUpgradeComplete == 1)
         {
 
             ConstantScript.k_Trash_Deduct_Coins = 7;

@@ -17,8 +17,8 @@ public class UnlockStoves : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int musicValueFromPlayerPrefs = PlayerPrefs.GetInt(ConstantScript.k_Sound_Setting, 1);
-        if (musicValueFromPlayerPrefs == 1)
+        int soundValueFromPlayerPrefs = PlayerPrefs.GetInt(ConstantScript.k_Sound_Setting, 1);
+        if (soundValueFromPlayerPrefs == 1)
         {
             isSoundOn = true;
         }
